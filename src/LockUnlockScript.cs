@@ -41,8 +41,8 @@ public class LockUnlockScript : MonoBehaviour {
 		string NoLevel="UnlockLevel"+id;
 		print(NoLevel);
 		print(PlayerPrefs.GetInt(NoLevel)+"kkk");
-		// Levels are shown only for environments at or beyond the unlocked one.
-		if(PlayerPrefs.GetInt("UnlockBG")<=id)
+		// Levels are shown only for open environments, those at or below the unlocked one.
+		if(id<=PlayerPrefs.GetInt("UnlockBG"))
 		{
 			for(int i=0;i<15;i++)
 			{
