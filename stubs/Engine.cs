@@ -182,12 +182,13 @@ namespace UnityEngine {
 			b.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
 				?.Invoke(b, BindingFlags.DoNotWrapExceptions, null, arguments, null);
 
-		static IEnumerable<MonoBehaviour> Live() =>
-			Objects.ToList().SelectMany(o => o.GetComponents<MonoBehaviour>()).ToList().Where(b => b.enabled && b.gameObject.activeInHierarchy);
+		// Taken at once, each checked as it comes up, since a script may switch others on or off.
+		static IEnumerable<MonoBehaviour> Behaviours() => Objects.SelectMany(o => o.GetComponents<MonoBehaviour>()).ToList();
+		static IEnumerable<MonoBehaviour> Live() => Behaviours().Where(b => b.enabled && b.gameObject.activeInHierarchy);
 
 		internal static void Wake() {
 			if (building) return;
-			foreach (var b in Objects.ToList().SelectMany(o => o.GetComponents<MonoBehaviour>()).ToList())
+			foreach (var b in Behaviours())
 				if (!b.awoken && b.gameObject.activeInHierarchy) { b.awoken = true; Send(b, "Awake"); }
 		}
 
