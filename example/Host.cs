@@ -57,12 +57,12 @@ public static class Host {
 		var names = target.Split('.');
 		var type = typeof(Play).Assembly.GetType(names[0]);
 		var script = Engine.Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<MonoBehaviour>()).First(b => b.GetType() == type && b.enabled);
-		var method = type.GetMethod(names[1]);
+		var method = type.GetMethod(names[1]) ?? type.GetProperty(names[1]).GetMethod;
 		var arguments = method.GetParameters().Select(p => Convert.ChangeType(argument, p.ParameterType)).ToArray();
-		method.Invoke(script, BindingFlags.DoNotWrapExceptions, null, arguments, null);
+		var result = method.Invoke(script, BindingFlags.DoNotWrapExceptions, null, arguments, null);
 		// A scene loaded at the end of the frame shows its first frame before the next tap.
 		if (Engine.Frame(Step)) Engine.Frame(Step);
-		return target + "(" + argument + ") in " + Engine.BuildList[Engine.Level].name;
+		return target + "(" + argument + ") in " + Engine.BuildList[Engine.Level].name + (result == null ? "" : ": " + result);
 	}
 
 	static string Show() {

@@ -233,6 +233,7 @@ public class RaceTests : GameTest {
 
 	[Fact]
 	public void BannerIdNamesSceneAndObject() {
-		Assert.Equal("Race_GameManager", Race().sceneBannerId);
+		Race();
+		Assert.EndsWith(": Race_GameManager", Host.Do("click Game_Manager.sceneBannerId"));
 	}
 }
