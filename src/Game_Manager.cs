@@ -244,6 +244,7 @@ public class Game_Manager : MonoBehaviour {
 		}
 		if(IsGameOver)
 		{
+			IsGameOver=false;
 			StartCoroutine(Gameover());
 			ShowBanner();
 		}

@@ -40,7 +40,7 @@ public class PathFollowToScriptEditor : MonoBehaviour {
 			transform.position=Vector3.MoveTowards(transform.position,pathtofollow.paths[currentwaypointid].position,Time.deltaTime*speed);
 			// Flattens the pitch so the car turns only toward the waypoint.
 			Quaternion rotation=Quaternion.LookRotation(pathtofollow.paths[currentwaypointid].position-transform.position);
-			rotation.x=0;
+			rotation=Quaternion.Euler(0,rotation.eulerAngles.y,0);
 			transform.rotation=Quaternion.Slerp(transform.rotation,rotation,Time.deltaTime*rotationspeed);
 			if(distance<=reachdistance)
 			{

@@ -172,7 +172,8 @@ public class RaceTests : GameTest {
 		Do("wait 0.2");
 		Assert.True(On("GameOver"));
 		Assert.Equal(0, Time.timeScale);
-		Assert.True(GoogleMobileAd.Interstitials > 0);
+		Do("wait 1");
+		Assert.Equal(1, GoogleMobileAd.Interstitials);
 	}
 
 	[Fact]
