@@ -153,8 +153,7 @@ public class Game_Manager : MonoBehaviour {
 			displaySeconds = roundedTimer % 60;
 			displayMinutes = roundedTimer / 60;
 			TimeLeft +=Time.deltaTime;
-			string timerText = string.Format("{0:00}:{1:00}", displayMinutes, displaySeconds);
-			CountDown.text = timerText;
+			CountDown.text = string.Format("{0:00}:{1:00}", displayMinutes, displaySeconds);
 		}
 		if(GameWin)
 		{
@@ -317,7 +316,7 @@ public class Game_Manager : MonoBehaviour {
 		yield return new WaitForSeconds(4f);
 		Count.SetActive(false);
 		CountDownOn=false;
-		RCC.gameObject.SetActive(true);
+		RCC.SetActive(true);
 		TimePause=false;
 	}
 	public void LevelOn()

@@ -211,11 +211,11 @@ public class Play : MonoBehaviour {
 
 		S= "UnlockLevel"+Id.ToString();
 
-		if (System.Convert.ToInt32 (Id) <= System.Convert.ToInt32 (PlayerPrefs.GetInt("UnlockBG")))
+		if (Id <= PlayerPrefs.GetInt("UnlockBG"))
 		{
 			for (int i=0; i<LockObject.Count;i++)
 			{
-				if (System.Convert.ToInt32 (PlayerPrefs.GetInt(S)) >= i)
+				if (PlayerPrefs.GetInt(S) >= i)
 				{
 					LockObject [i].SetActive (false);
 					UnlockObject [i].SetActive (true);
