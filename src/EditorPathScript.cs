@@ -20,11 +20,11 @@ public class EditorPathScript : MonoBehaviour {
 
 	void OnDrawGizmos() {
 		Gizmos.color = raycolor;
-		Transform Component = GetComponentInChildren<Transform>();
+		Transform PathT = GetComponentInChildren<Transform>();
 		// The list is rebuilt from the children on every gizmo draw, so edits made to the list by
 		// hand in the inspector do not last.
 		paths.Clear();
-		foreach(Transform T in Component)
+		foreach(Transform T in PathT)
 		{
 			if(T!=this.transform)
 			{

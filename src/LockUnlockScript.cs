@@ -13,17 +13,17 @@ public class LockUnlockScript : MonoBehaviour {
 	public int IdNo;
 	void Awake()
 	{
-		Transform Component1 = Lock.GetComponentInChildren<Transform>();
-		Transform Component2 = Unlock.GetComponentInChildren<Transform>();
+		Transform LockT = Lock.GetComponentInChildren<Transform>();
+		Transform UnlockT = Unlock.GetComponentInChildren<Transform>();
 		
-		foreach(Transform T in Component1)
+		foreach(Transform T in LockT)
 		{
 			if(this.transform!=T)
 			{
 				LockObject.Add(T.gameObject);
 			}
 		}
-		foreach(Transform T in Component2)
+		foreach(Transform T in UnlockT)
 		{
 			if(this.transform!=T)
 			{
