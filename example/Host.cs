@@ -33,7 +33,7 @@ public static class Host {
 			case null: return "";
 			case "click": return Click(words[1], words.ElementAtOrDefault(2));
 			case "wait":
-				for (int i = (int)Math.Round(float.Parse(words[1]) * 60); i > 0; i--) Engine.Frame(Step);
+				for (int i = (int)Math.Round(float.Parse(words[1]) / Step); i > 0; i--) Engine.Frame(Step);
 				return "waited " + words[1] + " s";
 			case "trigger":
 				Engine.Send(Find(words[1]), "OnTriggerEnter", Find(words[2]).GetComponent<Collider>());
